@@ -22,6 +22,7 @@ public class MainMenuScene {
 	public readonly Main_Menu_Script MainMenu;
 
 	public MainMenuScene() {
+		MM.SetActive(false);
 		Car.AddComponent<SWS.splineMove>().enabled = false;
 		CarCollider = Car.AddComponent<BoxCollider>();
 		BoatMovement.AddComponent<SWS.splineMove>().enabled = false;

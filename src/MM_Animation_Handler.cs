@@ -50,6 +50,8 @@ public class MM_Animation_Handler : MonoBehaviour {
 
 		car_camera3.SetActive (false);
 
+		car_camera4.SetActive (false);
+
 		boat_camera1.SetActive (false);
 
 		StartCoroutine (car_camera_changer());
@@ -121,6 +123,8 @@ public class MM_Animation_Handler : MonoBehaviour {
 				car_camera2.SetActive (false);
 				
 				car_camera3.SetActive (false);
+
+				car_camera4.SetActive (false);
 
             } else
             {

@@ -34,13 +34,14 @@ public class Main_Menu_Script : MonoBehaviour ,IinAppPurchaseEvents{
 		ConsoliAds.Instance.ShowBanner();
 
 
-           // MM survives scene loads. It is reactivated only when no active object named MM is
-           // found.
+           // MM survives scene loads. When an earlier MM is still active, this scene's copy is
+           // destroyed; otherwise it is activated.
            DontDestroyOnLoad(MM);
 
 
             if (GameObject.Find("MM"))
             {
+                Destroy(MM);
             }
             else {
 

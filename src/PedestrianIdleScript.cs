@@ -11,10 +11,11 @@ public class PedestrianIdleScript : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// Repeats every frame once hit, until GameOver is set; nothing in this class sets it.
+		// Fails the level once when hit; GameOver then stops repeats.
 		if (isHit && !GameOver) 
 		{
 			GameObject.Find("LevelFail").GetComponent<FailScript>().FailClick();
+			GameOver = true;
 		}
 	}
 

@@ -15,6 +15,7 @@ public class PedestrianScript : MonoBehaviour {
 		if (isHit && !GameOver) 
 		{
 			GameObject.Find("LevelFail").GetComponent<FailScript>().FailClick();
+			GameOver = true;
 		}
 	}
 

@@ -26,6 +26,7 @@ public class SportsCarScipt : MonoBehaviour {
 				}
 
 				SideObjectives[i].SetActive(false);
+				SideObjectives[i].GetComponent<SideObjScript>().Completed=false;
 				// Objective 1 sends NewCar3; other completed objectives send NewCar.
 				if(i==1)
 				{GameObject.Find ("Main").SendMessage ("NewCar3");}

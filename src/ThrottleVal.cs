@@ -18,15 +18,15 @@ public class ThrottleVal : MonoBehaviour {
 
 				if (ResetValue == true) {
 			
-						// Moves the value toward zero by speed each frame; within ±0.02 it snaps
-						// to exactly zero and stops.
+						// Moves the value toward zero by speed each frame, not past it; within
+						// ±0.02 it snaps to exactly zero and stops.
 						if (Slider.GetComponent<Slider> ().value > 0.02f) {
 			
-								Slider.GetComponent<Slider> ().value = Slider.GetComponent<Slider> ().value - speed;
+								Slider.GetComponent<Slider> ().value = Mathf.Max(Slider.GetComponent<Slider> ().value - speed, 0);
 						}
 						else if (Slider.GetComponent<Slider> ().value < -0.02f) {
 			
-							Slider.GetComponent<Slider> ().value = Slider.GetComponent<Slider> ().value + speed;
+							Slider.GetComponent<Slider> ().value = Mathf.Min(Slider.GetComponent<Slider> ().value + speed, 0);
 						} else {
 					Slider.GetComponent<Slider> ().value = 0;
 					ResetValue = false;

@@ -42,10 +42,11 @@ public class TimeScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update ()
 	{
-		// FailClick runs every frame while the value is 0.
+		// At 0 the level fails once; the script then stops updating.
 		if(TimerVal == 0)
 		{
 			GameObject.Find("LevelFail").GetComponent<FailScript>().FailClick();
+			enabled = false;
 
 		}
 		if (GP_Controls.activeSelf) {

@@ -27,6 +27,7 @@ public class TruckCountScript : MonoBehaviour {
 				MC[i+1].SetActive(true);
 				Trucks[i].SetActive(false);
 				Trailer[i].SetActive(false);
+				SideObjs[i].GetComponent<SideObjScript>().Completed=false;
 				// Objective 1 sends NewCar3; others send NewCar.
 				if(i==1)
 				{GameObject.Find ("Main").SendMessage ("NewCar3");}

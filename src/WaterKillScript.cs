@@ -3,6 +3,8 @@ using System.Collections;
 
 public class WaterKillScript : MonoBehaviour {
 
+	bool GameOver;
+
 	// Use this for initialization
 	void Start () {
 	
@@ -15,7 +17,8 @@ public class WaterKillScript : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other)
 	{
-		if (other.collider.transform.root.tag == "Bus" || other.collider.transform.root.tag == "Player" ) {
+		if ((other.collider.transform.root.tag == "Bus" || other.collider.transform.root.tag == "Player") && !GameOver) {
+			GameOver = true;
 
 						// Only the first of MC, MC2 or MC3 that is found gets DisableSF.
 						if (GameObject.Find ("MC")) {

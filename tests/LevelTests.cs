@@ -223,6 +223,7 @@ public class LevelTests : EngineTest {
 		Assert.Equal(splineMove.MoveState.Paused, move.state);
 		Run(1);
 		Assert.True(fail.FailDialog.activeSelf);
+		Assert.True(walker.GetComponent<PedestrianScript>().GameOver);
 
 		Application.LoadLevel("Level1");
 		fail = LevelFail();
@@ -231,5 +232,6 @@ public class LevelTests : EngineTest {
 		idle.SendMessage("OnCollisionEnter", new Collision { collider = Body("Player") });
 		Run(1);
 		Assert.True(fail.FailDialog.activeSelf);
+		Assert.True(idle.GetComponent<PedestrianIdleScript>().GameOver);
 	}
 }

@@ -115,6 +115,7 @@ public class MenuTests : EngineTest {
 		scene.ParkingZone.SendMessage("OnTriggerEnter", Body("Untagged"));
 		Run(6);
 		Assert.True(cameras[0].activeSelf);
+		Assert.False(cameras[3].activeSelf);
 		Assert.False(cameras[4].activeSelf);
 
 		scene.ParkingZone.SendMessage("OnTriggerEnter", scene.CarCollider);

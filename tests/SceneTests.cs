@@ -34,6 +34,7 @@ public class SceneTests : EngineTest {
 		Run(1);
 		Assert.True(cameras[2].activeSelf);
 		Assert.Equal(1, Logged("SendMessage NewCar3 has no receiver on Main"));
+		Assert.Equal(1, Logged("SendMessage NewCar has no receiver on Main"));
 	}
 
 	[Fact]
@@ -46,7 +47,7 @@ public class SceneTests : EngineTest {
 		level.Trailer = new[] { Obj("Trailer1"), Obj("Trailer2", false) };
 		level.MC = new[] { Obj("MC"), Obj("MC2", false) };
 		zones[0].gameObject.SendMessage("OnTriggerEnter", Body("Player"));
-		Run(1);
+		Run(2);
 		Assert.True(level.Trucks[1].activeSelf && level.Trailer[1].activeSelf && level.MC[1].activeSelf);
 		Assert.False(level.Trucks[0].activeSelf || level.Trailer[0].activeSelf || level.MC[0].activeSelf);
 		Assert.Equal(1, Logged("SendMessage NewCar has no receiver on Main"));

@@ -15,6 +15,8 @@ namespace UnityEngine {
 		public static implicit operator bool(Object o) => o != null && !o.destroyed;
 
 		public static void DontDestroyOnLoad(Object target) { target.kept = true; }
+
+		public static void Destroy(Object target) { ((GameObject)target).Destroy(); }
 	}
 
 	public class GameObject : Object {

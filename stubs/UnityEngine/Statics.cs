@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's static services that the game's scripts call: time scale,
+// Stand-in for the Unity engine's static services that the game's scripts call: time scale, Mathf,
 // player prefs (kept in memory), level loading over EngineHost's build list, input, screen and log.
 using System;
 using System.Collections.Generic;
@@ -8,6 +8,12 @@ namespace UnityEngine {
 
 	public static class Time {
 		public static float timeScale = 1f;
+	}
+
+	public static class Mathf {
+		public static float Max(float a, float b) => Math.Max(a, b);
+
+		public static float Min(float a, float b) => Math.Min(a, b);
 	}
 
 	public static class PlayerPrefs {
