@@ -31,8 +31,6 @@ public class FailScript : MonoBehaviour {
 			{
 				ConsoliAds.Instance.ShowAd(ConsoliAds.AdType.interstitial);
 			}
-
-			int current_ad_count=PlayerPrefs.GetInt("Ads");
 		}
 		
 		Time.timeScale = 0.0001f;

@@ -81,7 +81,6 @@ public class LevelCompleteScript : MonoBehaviour {
 		if(!DisplayAds)
 		{
 			DisplayAds = true;
-			int current_ad_count=PlayerPrefs.GetInt("Ads");
 			if(PlayerPrefs.GetInt("RemoveAds",0) == 0)
 			{
 				ConsoliAds.Instance.ShowAd(ConsoliAds.AdType.interstitial);
