@@ -32,17 +32,17 @@ public class MM_Animation_Handler : MonoBehaviour {
 
 		// GameObject.Find only sees active objects, so all of these must be active when Awake
 		// runs.
-		car = GameObject.Find ("Sport Coupe_main_menu").gameObject;
+		car = GameObject.Find ("Sport Coupe_main_menu");
 
-		car_camera1 = GameObject.Find ("car_camera_1").gameObject;
+		car_camera1 = GameObject.Find ("car_camera_1");
 
-		car_camera2 = GameObject.Find ("car_camera_2").gameObject;
+		car_camera2 = GameObject.Find ("car_camera_2");
 
-		car_camera3 = GameObject.Find ("car_camera_3").gameObject;
+		car_camera3 = GameObject.Find ("car_camera_3");
 
-        car_camera4 = GameObject.Find("car_camera_4").gameObject;
+        car_camera4 = GameObject.Find("car_camera_4");
 
-		boat_camera1 = GameObject.Find ("boat_camera1").gameObject;
+		boat_camera1 = GameObject.Find ("boat_camera1");
 
 		car_camera1.SetActive (true);
 
