@@ -26,7 +26,7 @@ public class MagnetPosDropScript : MonoBehaviour {
 
 		transform.position = MagnetPos.transform.position;
 
-		transform.localScale = new Vector3 (1f, 1f, 1f);
+		transform.localScale = Vector3.one;
 	
 	}
 	
@@ -35,7 +35,7 @@ public class MagnetPosDropScript : MonoBehaviour {
 	
 		transform.position = MagnetPos.transform.position;
 
-		transform.localScale = new Vector3 (1f, 1f, 1f);
+		transform.localScale = Vector3.one;
 
 		// GameOverOnce makes completion start only once. The 2 second wait lets the last drop show
 		// before LevelComplete is called.

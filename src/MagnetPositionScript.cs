@@ -25,7 +25,7 @@ public class MagnetPositionScript : MonoBehaviour {
 		
 		transform.position = MagnetPos.transform.position;
 		
-		transform.localScale = new Vector3 (1f, 1f, 1f);
+		transform.localScale = Vector3.one;
 		
 	}
 	
@@ -34,7 +34,7 @@ public class MagnetPositionScript : MonoBehaviour {
 		
 		transform.position = MagnetPos.transform.position;
 		
-		transform.localScale = new Vector3 (1f, 1f, 1f);
+		transform.localScale = Vector3.one;
 
 		if (ContainerCount == ContainerBoxes.Length && !GameOverOnce) {
 

@@ -37,7 +37,7 @@ public class PlaneLandScript : MonoBehaviour {
 					// Set first so later stays do nothing.
 					GameOver = true;
 					print("plane has landed and velocity is: " + Plane.rigidbody.velocity.magnitude);
-					Plane.rigidbody.velocity = new Vector3(0,0,0);
+					Plane.rigidbody.velocity = Vector3.zero;
 					GP_Controls.SetActive(true);
 					NewObj.SetActive(true);
 					FinalRunway.SetActive(true);

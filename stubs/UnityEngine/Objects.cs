@@ -119,7 +119,7 @@ namespace UnityEngine {
 
 		public Vector3 position;
 
-		public Vector3 localScale = new Vector3(1f, 1f, 1f);
+		public Vector3 localScale = Vector3.one;
 
 		public Transform parent;
 
@@ -143,6 +143,10 @@ namespace UnityEngine {
 		public float x, y, z;
 
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
+
+		public static Vector3 zero => new Vector3(0f, 0f, 0f);
+
+		public static Vector3 one => new Vector3(1f, 1f, 1f);
 
 		public static Vector3 forward => new Vector3(0f, 0f, 1f);
 
