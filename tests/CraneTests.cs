@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 10 and 11: the crane's magnet loading the boat or the trucks.
+/// The crane's magnet loading the boat or the trucks.
 /// </summary>
 public class CraneTests : EngineTest {
 	static Collider[] Containers() => new[] { Body("Con", "Con1"), Body("Con", "Con2") };

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 8, 9, 14 and 15: completing and failing a level, the timer and its pop-ups, hazards.
+/// Completing and failing a level, the timer and its pop-ups, hazards.
 /// </summary>
 public class LevelTests : EngineTest {
 	[Fact]

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 7: the main menu scene as the start builds it.
+/// The main menu scene as the start builds it.
 /// </summary>
 public class MenuTests : EngineTest {
 	[Fact]

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 12 and 13: landing the plane and its controls.
+/// Landing the plane and its controls.
 /// </summary>
 public class PlaneTests : EngineTest {
 	[Fact]

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 using Xunit;
 
 /// <summary>
-/// Jobs 16 and 17: side objectives and scene dressing.
+/// Side objectives and scene dressing.
 /// </summary>
 public class SceneTests : EngineTest {
 	static SideObjScript Zone(string name) => new GameObject(name).AddComponent<SideObjScript>();
